@@ -84,7 +84,7 @@ public class playercontrol : MonoBehaviour
         {
             num++;
             showtext.text = num.ToString();
-            obj.gameObject.SetActive(true);
+            obj.SetActive(true);
         }
     }
 }

@@ -24,7 +24,6 @@ public class GameObject
     public string tag;
     public bool activeSelf = true;
     List<Component> components = new();
-    public GameObject gameObject => this;
     public void SetActive(bool value) => activeSelf = value;
     public bool CompareTag(string value) => tag == value;
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
