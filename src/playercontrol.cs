@@ -27,8 +27,8 @@ public class playercontrol : MonoBehaviour
     void FixedUpdate()
     {
         float h = Input.GetAxis("Horizontal"); //h为左右操纵杆，水平方向.
-        float i = Input.GetAxis("Vertical"); //i为为前后操纵杆，垂直方向.
-        Vector2 move = new Vector2(h, i);
+        float v = Input.GetAxis("Vertical"); //v为为前后操纵杆，垂直方向.
+        Vector2 move = new Vector2(h, v);
         rigid.AddForce(move * speed);
     }
 
