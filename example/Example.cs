@@ -21,7 +21,7 @@ public class Scene
         control.victorytext = new Text();
         camera.transform.position = new Vector3(0, 0, -10);
         camera.AddComponent<cameracontrol>().target = player;
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < pickups.Length; i++)
         {
             pickups[i] = new GameObject { tag = "PickUp" };
             pickups[i].transform.position = new Vector3(i + 1, 0, 0);
